@@ -1,4 +1,4 @@
--- Schema of the ControleFinanceiro database (SQL Server), as 003_CFEntidades/src/Mapping.designer.cs maps it.
+-- Schema of the ControleFinanceiro database (SQL Server), as CF.Entidades/Mapping.designer.cs maps it.
 CREATE TABLE [Livro] (
     [Id] UNIQUEIDENTIFIER NOT NULL PRIMARY KEY,
     [MesRef] TINYINT NOT NULL,
